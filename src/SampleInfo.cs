@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Sample info.
+/// </summary>
+public class SampleInfo : MonoBehaviour
+{
+    /// <summary>
+    /// Runs on every GUI event, so the labels and button are rebuilt each frame.
+    /// </summary>
+    void OnGUI()
+    {
+		GUILayout.Label( "iTween can spin, shake, punch, move, handle audio, fade color and transparency \nand much more with each task needing only one line of code.");
+		GUILayout.BeginHorizontal();
+	    GUILayout.Label( "iTween works with C#, JavaScript and Boo. For full documentation and examples visit:");
+		// Returns true only on the click event, so the page opens once per click.
+		if(GUILayout.Button("http://itween.pixelplacement.com"))
+		{
+			Application.OpenURL("http://itween.pixelplacement.com");
+		}
+		GUILayout.EndHorizontal();
+    }
+}
