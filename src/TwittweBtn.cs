@@ -19,7 +19,7 @@ public class TwittweBtn : MonoBehaviour
 	}
     void Start()
     {
-	
+		TwitterCombo.OnOauthCallBack += OnOauthReturn;
     }
     
     /// <summary>
