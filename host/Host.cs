@@ -33,36 +33,49 @@ public static class Host
 		string[] words = line.Trim().Split(' ', 2);
 		string rest = words.Length > 1 ? words[1].Trim() : "";
 		string[] args = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		switch (words[0])
+		try
+		{
+			if (Do(words[0], rest, args)) return;
+		}
+		catch (FormatException)
+		{
+			// A number that does not read: said below like any unknown command.
+		}
+		Console.WriteLine("unknown command: " + line);
+	}
+
+	static bool Do(string command, string rest, string[] args)
+	{
+		switch (command)
 		{
 			case "tap":
 				Tap(args.Length == 2 ? new Vector3(Number(args[0]), Number(args[1])) : new Vector3(Screen.width / 2f, Screen.height / 2f));
-				return;
+				return true;
 			case "click":
 				GameObject button = Find(rest);
 				if (button) Tap(Camera.main.WorldToScreenPoint(button.transform.position));
-				return;
+				return true;
 			case "wait":
 				Wait(Number(rest));
-				return;
+				return true;
 			case "key" when rest == "escape":
 				Input.keyUp = KeyCode.Escape;
 				Engine.Frame(frame);
 				Input.keyUp = null;
-				return;
+				return true;
 			case "send" when args.Length == 2:
 				GameObject target = Find(args[0]);
 				if (target) target.SendMessage(args[1]);
-				return;
+				return true;
 			case "press":
 				GUILayout.pressed = rest;
 				Engine.Frame(frame);
-				return;
+				return true;
 			case "show":
 				Show();
-				return;
+				return true;
 		}
-		Console.WriteLine("unknown command: " + line);
+		return false;
 	}
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
