@@ -58,6 +58,7 @@ public class GameTests : Play
 	{
 		Run("wait 1", "tap");
 		Assert.NotNull(Find("ready"));
+		Assert.DoesNotContain("sound flap", Log);
 		Run("wait 0.9");
 		Assert.True(IndexGreatUUID.canplay);
 		Assert.Null(Find("black"));
@@ -161,8 +162,10 @@ public class GameTests : Play
 		Texture2D shot = new Texture2D(1, 1, TextureFormat.RGB24, false);
 		Assert.True(shot.LoadImage(File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "scshot.png"))));
 		Assert.Equal((320, 568), (shot.width, shot.height));
-		Run("tap");
+		float x = Find("road").transform.position.x;
+		Run("tap", "wait 0.5");
 		Assert.Equal(1, Count("sound flap"));
+		Assert.Equal(x, Find("road").transform.position.x);
 	}
 
 	[Fact]
