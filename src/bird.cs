@@ -45,10 +45,11 @@ public class bird : MonoBehaviour {
 			}
 		}
 		
-		// Above this height the body is frozen, which keeps the bird from leaving the top of the
-		// play area.
+		// Above this height the body's speed is zeroed, which keeps the bird from leaving the top of
+		// the play area; it stays dynamic, so it falls again.
 		if(trans.position.y >2.816639f){
 			body.isKinematic=true;
+			body.isKinematic=false;
 		}
 	}
 	

@@ -77,7 +77,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void TapLiftsAndTiltsTheBirdThatFreezesAtTheTop()
+	public void TapLiftsAndTiltsTheBirdThatFallsAgainFromTheTop()
 	{
 		Run("wait 2", "tap", "wait 0.2");
 		Transform bird = Find("bird").transform;
@@ -86,12 +86,10 @@ public class GameTests : Play
 		Assert.Contains("sound flap", Log);
 		Run("wait 0.4");
 		Assert.InRange(bird.eulerAngles.z, 30, 90);
-		bird.position = new Vector3(-0.5f, 3);
-		Run("wait 0.1");
-		float top = bird.position.y;
+		for (int i = 0; i < 8; i++) Run("tap", "wait 0.25");
+		Assert.InRange(bird.position.y, 2.5f, 2.9f);
 		Run("wait 0.5");
-		Assert.True(bird.GetComponent<Rigidbody2D>().isKinematic);
-		Assert.Equal(top, bird.position.y);
+		Assert.InRange(bird.position.y, 0, 2);
 	}
 
 	[Fact]
