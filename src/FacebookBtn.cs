@@ -51,6 +51,7 @@ public class FacebookBtn : MonoBehaviour
             // stays if loading fails.
             Texture2D tex = new Texture2D (Screen.width, Screen.width, TextureFormat.RGB24, false);
             tex.LoadImage (fileData);
+            Destroy (photogo.shotpic.texture);
             photogo.shotpic.texture = tex;
             // Centres the picture on screen: a 1080x1920 screen gives a rect from (-540, -960)
             // spanning the full screen.

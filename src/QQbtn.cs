@@ -47,6 +47,7 @@ public class QQbtn : MonoBehaviour {
 		byte[] fileData = File.ReadAllBytes (Application.persistentDataPath + "/scshot.png");
 		Texture2D tex = new Texture2D (Screen.width, Screen.width, TextureFormat.RGB24, false);
 		tex.LoadImage (fileData);
+		Destroy (photogo.shotpic.texture);
 		photogo.shotpic.texture = tex;
 		photogo.shotpic.pixelInset = new Rect (Screen.width / 2 * -1, Screen.height / 2 * -1, Screen.width, Screen.height);
 		issend = true;

@@ -54,6 +54,7 @@ public class TwittweBtn : MonoBehaviour
 		byte[] fileData = System.IO.File.ReadAllBytes(Application.persistentDataPath+"/scshot.png");
 		Texture2D tex = new Texture2D(Screen.width , Screen.width , TextureFormat.RGB24 , false);
         tex.LoadImage(fileData); 
+		Destroy(photogo.shotpic.texture);
 		photogo.shotpic.texture=tex;
 		// Starts the preview full screen; upshotani then shrinks and moves it.
 		photogo.shotpic.pixelInset=new Rect(-Screen.width/2,-Screen.height/2,Screen.width,Screen.height);

@@ -272,7 +272,7 @@ namespace UnityEngine
 			GameObject g = o as GameObject;
 			if (g == null)
 			{
-				((Component)o).gameObject.comps.Remove((Component)o);
+				if (o is Component c) c.gameObject.comps.Remove(c);
 				return;
 			}
 			foreach (Component c in g.comps) c.destroyed = true;
