@@ -28,7 +28,7 @@ public class FacebookBtn : MonoBehaviour
     }
     
     void OnDisable () {
-        FBbtn.OnClick -= getmore;;
+        FBbtn.OnClick -= getmore;
     }
     
     void turnenable () {

@@ -28,7 +28,7 @@ public class QQbtn : MonoBehaviour {
 		weibobtn.OnClick += getmore;
 	}
 	void OnDisable () {
-		weibobtn.OnClick -= getmore;;
+		weibobtn.OnClick -= getmore;
 	}
 	void turnenable () {
 		issend = false;

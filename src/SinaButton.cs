@@ -33,7 +33,7 @@ public class SinaButton : MonoBehaviour
         
     }
     void OnDisable () {
-        weibobtn.OnClick -= getmore;;
+        weibobtn.OnClick -= getmore;
     }
     
     void turnenable () {

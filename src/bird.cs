@@ -27,7 +27,7 @@ public class bird : MonoBehaviour {
 		// layer object.
 		if(Input.GetButtonDown("Fire1") && !road.isover && IndexGreatUUID.canplay){
 			if(!Physics.Raycast(cam2d.ScreenToWorldPoint(Input.mousePosition), Vector3.forward,1000,1<<LayerMask.NameToLayer("btn") )){
-				screenpos=(Vector2)cam2d.WorldToScreenPoint(this.transform.position);
+				screenpos=cam2d.WorldToScreenPoint(this.transform.position);
 				//Only flap while the bird is above the bottom of the screen
 				if(screenpos.y>0){
 					// Toggling kinematic off and on zeroes the current velocity, so every flap

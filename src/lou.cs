@@ -42,7 +42,7 @@ public class lou : MonoBehaviour {
 			
 			// Each swap happens after one more tile width, 4.99199, of travel; idx counts swaps
 			// and idx%2 picks the tile to move.
-			if (p.x<=(-4.99199f)*(float)idx){
+			if (p.x<=-4.99199f*idx){
 				Vector3 pp=lous[idx%2].transform.position;
 				pp.x+=4.99199f;
 				idx+=1;

@@ -49,7 +49,7 @@ public class road : MonoBehaviour {
 			
 			// Each swap triggers after one more segment width, 3.837118, past the start x of -1.6,
 			// e.g. the second swap at -5.437118.
-			if (pos.x<=(-1.6f)-3.837118f*(float)idx){
+			if (pos.x<=(-1.6f)-3.837118f*idx){
 				pp=roads[idx%2].transform.position;
 				pp.x+=3.837118f;
 				idx+=1;

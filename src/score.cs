@@ -34,7 +34,7 @@ public class score : MonoBehaviour {
 		if((nn/16588)>bestsc){
 			bestsc=nn/16588;
 			IndexGreatUUID.updatebest(bestsc);
-		};
+		}
 	}
 
 	//reset score , called by the "reset" broadcast in restart.cs ----> doreset()

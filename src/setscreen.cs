@@ -11,7 +11,7 @@ public class setscreen : MonoBehaviour {
 	void Awake(){
 		targtint=320;
 		// For example, a 640x1136 screen gives 320x568.
-		heigtb=(float)targtint/(float)Screen.width*Screen.height;
+		heigtb=(float)targtint/Screen.width*Screen.height;
 		Screen.SetResolution(targtint,(int)heigtb,true);
 	}
 	// Use this for initialization

@@ -14,6 +14,6 @@ public class titbg : MonoBehaviour {
 	
 	void OnEnable(){
 		scoretext.text=(score.nn/16588).ToString();
-		besttext.text=(score.bestsc).ToString();
+		besttext.text=score.bestsc.ToString();
 	}
 }
