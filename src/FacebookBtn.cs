@@ -37,7 +37,7 @@ public class FacebookBtn : MonoBehaviour
         btnbg.color = new Color32(255, 255, 255, 255);
     }
     
-    void turndisabule () {
+    void turndisable () {
         collider.enabled = false;
         btnbg.color = new Color32(88, 88, 88, 255);
     }
@@ -60,12 +60,12 @@ public class FacebookBtn : MonoBehaviour
             if (!issend) {
                 iTween.PunchScale (this.gameObject, new Vector3 (1.2f, 1.2f, 1.2f), 0.1f);
                 issend = true;
-                turndisabule ();
+                turndisable ();
                 photogo.upshotani ();
                 string tha = "https://play.google.com/store/apps/details?id=com.belsabex.sadbird";
                 Facebook.instance.postImage (tex.EncodeToPNG (), "OMG! I just scored " + score.nn / 16588 + " in Sad Bird  " + tha + "  \n How well can YOU do?", completionHandler);
             } else {
-                turndisabule ();
+                turndisable ();
             }
             
         } else {

@@ -10,7 +10,7 @@ public class IndexGreatUUID : MonoBehaviour
 {
 	public static string UUID = null;
 	static ES2Settings JiaMisettings;
-	public static bool isloigin=false;
+	public static bool islogin=false;
 	public static bool canplay=false;
     void Awake()
     {
@@ -24,7 +24,7 @@ public class IndexGreatUUID : MonoBehaviour
         TwitterCombo.init("TWITTER_CONSUMER_KEY", "TWITTER_CONSUMER_SECRET");
         if (Social.localUser.authenticated)
         {
-            isloigin = true;
+            islogin = true;
         }
     }
 
@@ -32,7 +32,7 @@ public class IndexGreatUUID : MonoBehaviour
     {
         if (success)
         {
-            isloigin = true;
+            islogin = true;
         }
         else
         {

@@ -36,7 +36,7 @@ public class QQbtn : MonoBehaviour {
 		btnbg.color = new Color32(255, 255, 255, 255);
 	}
 	
-	void turndisabule () {
+	void turndisable () {
 		collider.enabled = false;
 		btnbg.color = new Color32(88, 88, 88, 255);
 	}
@@ -51,7 +51,7 @@ public class QQbtn : MonoBehaviour {
 		photogo.shotpic.texture = tex;
 		photogo.shotpic.pixelInset = new Rect (Screen.width / 2 * -1, Screen.height / 2 * -1, Screen.width, Screen.height);
 		issend = true;
-		turndisabule ();
+		turndisable ();
 		iTween.PunchScale (this.gameObject, new Vector3 (1.2f, 1.2f, 1.2f), 0.1f);
 		photogo.upshotani ();
 		StartCoroutine ("fasongweixin");

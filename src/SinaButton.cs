@@ -42,7 +42,7 @@ public class SinaButton : MonoBehaviour
         btnbg.color = new Color32(255, 255, 255, 255);
     }
     
-    void turndisabule () {
+    void turndisable () {
         collider.enabled = false;
         btnbg.color = new Color32(88, 88, 88, 255);
     }
@@ -64,13 +64,13 @@ public class SinaButton : MonoBehaviour
             if (!issend) {
                 iTween.PunchScale (this.gameObject, new Vector3 (1.2f, 1.2f, 1.2f), 0.1f);
                 issend = true;
-                turndisabule ();
+                turndisable ();
                 photogo.upshotani ();
                 string tha = "http://share.example/sadbird";
                 // Posts the image by its file path, not the texture loaded above.
                 SinaWeibo.instance.ShareWithImage ("啊哈,我刚才在 #悲催鸟# 中获得了 " + (score.nn / 16588).ToString () + "分. 你也来挑战一把? " + tha + " \n @BELSABEX_game_studio  #games#  #flappy#", Application.persistentDataPath + "/scshot.png");
             } else {
-                turndisabule ();
+                turndisable ();
             }
         } else {
             // Not logged in, so nothing is posted yet; OnOauthReturn retries after login.

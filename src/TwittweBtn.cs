@@ -42,7 +42,7 @@ public class TwittweBtn : MonoBehaviour
 		btnbg.color=new Color32(255,255,255,255);
 	}
 	
-	void turndisabule(){
+	void turndisable(){
 		this.collider.enabled=false;
 		btnbg.color=new Color32(88,88,88,255);
 	}
@@ -67,13 +67,13 @@ public class TwittweBtn : MonoBehaviour
 				// Only the first tap while enabled posts; later taps just keep the button greyed.
 				if(!issend){
 					issend=true;
-					turndisabule();
+					turndisable();
 					photogo.upshotani();
 					// The score is stored multiplied by 16588, so dividing recovers the point
 					// count, e.g. 49764 / 16588 = 3.
 					TwitterCombo.postStatusUpdate( "OMG! I just scored "+(score.nn/16588).ToString()+" in #SadBird \n https://game.example/sadbird \nHow well can YOU do? \n @SampleDevTeam #games #flappy \n", Application.persistentDataPath + "/scshot.png");
 				}else{
-					turndisabule();
+					turndisable();
 				}
 			
 			

@@ -92,7 +92,7 @@ public class clider : MonoBehaviour {
 		StartCoroutine("playwooo");
 		iTween.ShakePosition(cam, new Vector3(0.1f, 0.1f, 0.1f), 0.8f);
 		// The score is reported only when signed in; dividing by 16588 gives the point count.
-		if(IndexGreatUUID.isloigin){
+		if(IndexGreatUUID.islogin){
 			Social.ReportScore(score.nn/16588,"LEADERBOARD_ID_PLACEHOLDER",(bool success) => {
 				Debug.Log(success ? "Reported score successfully" : "Failed to report score");
 			});

@@ -19,7 +19,7 @@ public class paihangBtn : MonoBehaviour {
 	
 	void getmore(){
 		iTween.PunchScale(this.gameObject,new Vector3(1.2f,1.2f,1.2f),0.1f);
-		if(IndexGreatUUID.isloigin){
+		if(IndexGreatUUID.islogin){
 			Social.ShowLeaderboardUI();
 		}else{
 			Social.localUser.Authenticate(ProcessAuthentication);
@@ -31,7 +31,7 @@ public class paihangBtn : MonoBehaviour {
 	/// </summary>
 	void ProcessAuthentication (bool success) {
   		if (success) {
-     		IndexGreatUUID.isloigin=true;
+     		IndexGreatUUID.islogin=true;
 			
 			// Show leaderboard UI
 			Social.ShowLeaderboardUI();

@@ -5,17 +5,17 @@ using UnityEngine;
 /// </summary>
 public class setscreen : MonoBehaviour {
 
-	private int targtint;
-	private float heigtb;
+	private int targetWidth;
+	private float targetHeight;
 	
 	void Awake(){
-		targtint=320;
+		targetWidth=320;
 		// For example, a 640x1136 screen gives 320x568.
-		heigtb=(float)targtint/Screen.width*Screen.height;
-		Screen.SetResolution(targtint,(int)heigtb,true);
+		targetHeight=(float)targetWidth/Screen.width*Screen.height;
+		Screen.SetResolution(targetWidth,(int)targetHeight,true);
 	}
 	// Use this for initialization
 	void Start () {
-		Screen.SetResolution(targtint,(int)heigtb,Screen.fullScreen);
+		Screen.SetResolution(targetWidth,(int)targetHeight,Screen.fullScreen);
 	}
 }

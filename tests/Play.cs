@@ -19,7 +19,7 @@ public abstract class Play
 	protected Play()
 	{
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-		IndexGreatUUID.canplay = IndexGreatUUID.isloigin = false;
+		IndexGreatUUID.canplay = IndexGreatUUID.islogin = false;
 		Facebook.instance = new Facebook();
 		SinaWeibo.instance = new SinaWeibo();
 		typeof(TwitterCombo).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new UniShare.Account(UniShare.PlatformType.Twitter));
