@@ -17,18 +17,18 @@ public class FacebookBtn : MonoBehaviour
     }
     
     void Start () {
-		// A successful login calls getmore again, so one tap can both log in and post.
+		// A successful login calls share again, so one tap can both log in and post.
 		Facebook.instance.OnOauthCallBack += OnOauthReturn;
     }
     
     void OnEnable () {
         // Each time the button is shown, it becomes clickable again and the sent flag clears.
         turnenable ();
-        FBbtn.OnClick += getmore;
+        FBbtn.OnClick += share;
     }
     
     void OnDisable () {
-        FBbtn.OnClick -= getmore;
+        FBbtn.OnClick -= share;
     }
     
     void turnenable () {
@@ -42,7 +42,7 @@ public class FacebookBtn : MonoBehaviour
         btnbg.color = new Color32(88, 88, 88, 255);
     }
     
-    void getmore () {
+    void share () {
         iTween.PunchScale (this.gameObject, new Vector3 (1.2f, 1.2f, 1.2f), 0.1f);
         if (Facebook.instance.IsBinded) {
             Debug.Log ("in");
@@ -62,8 +62,8 @@ public class FacebookBtn : MonoBehaviour
                 issend = true;
                 turndisable ();
                 photogo.upshotani ();
-                string tha = "https://play.google.com/store/apps/details?id=com.belsabex.sadbird";
-                Facebook.instance.postImage (tex.EncodeToPNG (), "OMG! I just scored " + score.nn / 16588 + " in Sad Bird  " + tha + "  \n How well can YOU do?", completionHandler);
+                string link = "https://play.google.com/store/apps/details?id=com.belsabex.sadbird";
+                Facebook.instance.postImage (tex.EncodeToPNG (), "OMG! I just scored " + score.nn / 16588 + " in Sad Bird  " + link + "  \n How well can YOU do?", completionHandler);
             } else {
                 turndisable ();
             }
@@ -76,9 +76,9 @@ public class FacebookBtn : MonoBehaviour
         
     }
     
-    void OnOauthReturn (UniShare.PlatformType ty, bool isss) {
-        if (isss) {
-            getmore ();
+    void OnOauthReturn (UniShare.PlatformType platform, bool success) {
+        if (success) {
+            share ();
         }
     }
     

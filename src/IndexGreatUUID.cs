@@ -44,10 +44,9 @@ public class IndexGreatUUID : MonoBehaviour
 		// GetString returns empty for a missing key, so this branch is the first run.
 		if (PlayerPrefs.GetString ("UUID") == string.Empty)
 		{
-			Guid gd = Guid.NewGuid ();
-			string uuuid = gd.ToString ();
-			PlayerPrefs.SetString ("UUID", uuuid);
-			UUID = uuuid;
+			string uuid = Guid.NewGuid ().ToString ();
+			PlayerPrefs.SetString ("UUID", uuid);
+			UUID = uuid;
 			initPlayer ();
 		}
 		else

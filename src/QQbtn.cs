@@ -25,10 +25,10 @@ public class QQbtn : MonoBehaviour {
 
 	void OnEnable () {
 		turnenable ();
-		weibobtn.OnClick += getmore;
+		weibobtn.OnClick += share;
 	}
 	void OnDisable () {
-		weibobtn.OnClick -= getmore;
+		weibobtn.OnClick -= share;
 	}
 	void turnenable () {
 		issend = false;
@@ -43,7 +43,7 @@ public class QQbtn : MonoBehaviour {
 	/// <summary>
 	/// There is no login or sent check here, so every tap reloads the picture and shares again.
 	/// </summary>
-	void getmore () {
+	void share () {
 		byte[] fileData = File.ReadAllBytes (Application.persistentDataPath + "/scshot.png");
 		Texture2D tex = new Texture2D (Screen.width, Screen.width, TextureFormat.RGB24, false);
 		tex.LoadImage (fileData);

@@ -22,18 +22,18 @@ public class SinaButton : MonoBehaviour
         if (Application.systemLanguage != SystemLanguage.Chinese) {
             gameObject.SetActive(false);
         }
-        // A successful login calls getmore again, which then posts.
+        // A successful login calls share again, which then posts.
         SinaWeibo.instance.OnOauthCallBack += OnOauthReturn;
     }
     
     void OnEnable () {
         turnenable ();
-        weibobtn.OnClick += getmore;
+        weibobtn.OnClick += share;
         
         
     }
     void OnDisable () {
-        weibobtn.OnClick -= getmore;
+        weibobtn.OnClick -= share;
     }
     
     void turnenable () {
@@ -46,7 +46,7 @@ public class SinaButton : MonoBehaviour
         collider.enabled = false;
         btnbg.color = new Color32(88, 88, 88, 255);
     }
-    void getmore () {
+    void share () {
         // A missing or unreadable screenshot is only logged, so the post below still goes ahead.
         try {
             byte[] fileData = File.ReadAllBytes (Application.persistentDataPath + "/scshot.png");
@@ -66,9 +66,9 @@ public class SinaButton : MonoBehaviour
                 issend = true;
                 turndisable ();
                 photogo.upshotani ();
-                string tha = "http://share.example/sadbird";
+                string link = "http://share.example/sadbird";
                 // Posts the image by its file path, not the texture loaded above.
-                SinaWeibo.instance.ShareWithImage ("啊哈,我刚才在 #悲催鸟# 中获得了 " + (score.nn / 16588).ToString () + "分. 你也来挑战一把? " + tha + " \n @BELSABEX_game_studio  #games#  #flappy#", Application.persistentDataPath + "/scshot.png");
+                SinaWeibo.instance.ShareWithImage ("啊哈,我刚才在 #悲催鸟# 中获得了 " + (score.nn / 16588).ToString () + "分. 你也来挑战一把? " + link + " \n @BELSABEX_game_studio  #games#  #flappy#", Application.persistentDataPath + "/scshot.png");
             } else {
                 turndisable ();
             }
@@ -79,9 +79,9 @@ public class SinaButton : MonoBehaviour
 
     }
     
-    void OnOauthReturn (UniShare.PlatformType ty, bool isss) {
-        if (isss) {
-            getmore ();
+    void OnOauthReturn (UniShare.PlatformType platform, bool success) {
+        if (success) {
+            share ();
         }
     }
     

@@ -28,12 +28,12 @@ public class TwittweBtn : MonoBehaviour
     void OnEnable()
 	{
 		turnenable();
-		TTbtn.OnClick += getmore;
+		TTbtn.OnClick += share;
 	}
 	
 	void OnDisable()
 	{
-		TTbtn.OnClick -= getmore;
+		TTbtn.OnClick -= share;
 	}
 	
 	void turnenable(){
@@ -47,7 +47,7 @@ public class TwittweBtn : MonoBehaviour
 		btnbg.color=new Color32(88,88,88,255);
 	}
 
-    public void getmore()
+    public void share()
 	{
 		iTween.PunchScale(this.gameObject,new Vector3(1.2f,1.2f,1.2f),0.1f);
 		// Throws if no screenshot has been written to this path yet.
@@ -87,10 +87,10 @@ public class TwittweBtn : MonoBehaviour
 	/// <summary>
 	/// After a successful login, retries the share so the player need not tap again.
 	/// </summary>
-	void OnOauthReturn( UniShare.PlatformType ty, bool isss )
+	void OnOauthReturn( UniShare.PlatformType platform, bool success )
 	{
-		if(isss){
-			getmore();
+		if(success){
+			share();
 		}
 	}
 	

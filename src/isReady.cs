@@ -10,18 +10,18 @@ public class isReady : MonoBehaviour {
 	public Camera cam2d;
 	public GameObject scor;
 	private road rd;
-	private Rigidbody2D brdri2d;
+	private Rigidbody2D birdBody;
 	private Animator am;
-	private bool iswk;
+	private bool scoreShown;
 	
 	// Use this for initialization
 	void Start () {
 		// Scrolling stays stopped until a reset or road.Start clears isover.
 		road.isover=true;
 		rd=roada.GetComponent<road>();
-		brdri2d=this.bird.GetComponent<Rigidbody2D>();
+		birdBody=this.bird.GetComponent<Rigidbody2D>();
 		am=this.bird.GetComponent<Animator>();
-		iswk=false;
+		scoreShown=false;
 		// Toggling on then off runs the score object's setup while keeping it hidden until play.
 		scor.SetActive(true);
 		scor.SetActive(false);
@@ -36,8 +36,8 @@ public class isReady : MonoBehaviour {
 				rd.isBegin=true;
 				am.enabled=false;
 				// The score is shown only once; after that it stays active between runs.
-				if(!iswk){
-					iswk=true;
+				if(!scoreShown){
+					scoreShown=true;
 					scor.SetActive(true);
 				}
 			}

@@ -9,15 +9,15 @@ public class paihangBtn : MonoBehaviour {
 	
 	// Use this for initialization
 	void OnEnable () {
-		paihangbtn.OnClick += getmore;
+		paihangbtn.OnClick += showboard;
 	}
 	
 	void OnDisable()
 	{
-		paihangbtn.OnClick -= getmore;
+		paihangbtn.OnClick -= showboard;
 	}
 	
-	void getmore(){
+	void showboard(){
 		iTween.PunchScale(this.gameObject,new Vector3(1.2f,1.2f,1.2f),0.1f);
 		if(IndexGreatUUID.islogin){
 			Social.ShowLeaderboardUI();

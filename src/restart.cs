@@ -13,7 +13,7 @@ public class restart : MonoBehaviour {
 	public GameObject whitebg;
 	
 	//对象移动路径
-	private List<Vector3> aapath=new List<Vector3>();
+	private List<Vector3> shotpath=new List<Vector3>();
 	
 	private string path;
 	
@@ -25,10 +25,10 @@ public class restart : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		//精彩截图移动路线的点
-		aapath.Clear();
+		shotpath.Clear();
 		// Waypoints that the preview flies through toward the share button area.
-		aapath.Add(new Vector3( 1.736181f,0.2919841f,0f ));
-		aapath.Add(new Vector3( 1.778471f,0.06470346f,0f ));
+		shotpath.Add(new Vector3( 1.736181f,0.2919841f,0f ));
+		shotpath.Add(new Vector3( 1.778471f,0.06470346f,0f ));
 		path = Application.persistentDataPath + "/scshot.png";
 		this.gameObject.SetActive(false);
 	}
@@ -70,7 +70,7 @@ public class restart : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Flash, shutter sound, then shrink the preview to 20% over 1 s while it follows aapath.
+	/// Flash, shutter sound, then shrink the preview to 20% over 1 s while it follows shotpath.
 	/// </summary>
 	public void upshotani(){
 		whitebg.SetActive(true);
@@ -78,7 +78,7 @@ public class restart : MonoBehaviour {
 		shotpic.transform.position=new Vector3(1.7f,-0.5f,0);
 		iTween.ValueTo(this.gameObject,iTween.Hash("from",shotpic.pixelInset.width,"to",shotpic.pixelInset.width*.2f,"onUpdate","widthupdate","time",1f,"EaseType","easeOutQuad"));
 		iTween.ValueTo(this.gameObject,iTween.Hash("from",shotpic.pixelInset.height,"to",shotpic.pixelInset.height*.2f,"onUpdate","heightupdate","time",1f,"EaseType","easeOutQuad"));
-		iTween.MoveTo(shotpic.gameObject,iTween.Hash("path",aapath.ToArray(),"time",1.5f,"orienttopath",false,"looktime",0.1f,"islocal",true,"easetype",iTween.EaseType.easeInOutCubic,"onComplete","Behitdone","onCompleteTarget",this.gameObject));
+		iTween.MoveTo(shotpic.gameObject,iTween.Hash("path",shotpath.ToArray(),"time",1.5f,"orienttopath",false,"looktime",0.1f,"islocal",true,"easetype",iTween.EaseType.easeInOutCubic,"onComplete","Behitdone","onCompleteTarget",this.gameObject));
 	}
 	
 	/// <summary>
@@ -99,11 +99,11 @@ public class restart : MonoBehaviour {
 	/// <summary>
 	/// Width and height are tweened separately, so each callback keeps the other value.
 	/// </summary>
-	void widthupdate(float ee){
-		shotpic.pixelInset=new Rect(shotpic.pixelInset.x,shotpic.pixelInset.y,ee,shotpic.pixelInset.height);
+	void widthupdate(float width){
+		shotpic.pixelInset=new Rect(shotpic.pixelInset.x,shotpic.pixelInset.y,width,shotpic.pixelInset.height);
 	}
 	
-	void heightupdate(float ee){
-		shotpic.pixelInset=new Rect(shotpic.pixelInset.x,shotpic.pixelInset.y,shotpic.pixelInset.width,ee);
+	void heightupdate(float height){
+		shotpic.pixelInset=new Rect(shotpic.pixelInset.x,shotpic.pixelInset.y,shotpic.pixelInset.width,height);
 	}
 }

@@ -22,14 +22,14 @@ public class xiaoyun : MonoBehaviour {
 		trans.position=pos;
 		
 		speed=UnityEngine.Random.Range(0.1f,0.5f);
-		// Range(-1,1) yields only -1 or 0, so sss becomes -1 or 1 and decides whether the cloud is
+		// Range(-1,1) yields only -1 or 0, so flip becomes -1 or 1 and decides whether the cloud is
 		// mirrored.
-		int sss=UnityEngine.Random.Range(-1,1);
-		if(sss==0){
-			sss=1;
+		int flip=UnityEngine.Random.Range(-1,1);
+		if(flip==0){
+			flip=1;
 		}
-		float aaa=UnityEngine.Random.Range(0.4f,1.8f);
-		trans.localScale=new Vector3(aaa*sss,aaa,1);
+		float size=UnityEngine.Random.Range(0.4f,1.8f);
+		trans.localScale=new Vector3(size*flip,size,1);
 	}
 	
 	// Update is called once per frame
@@ -55,12 +55,12 @@ public class xiaoyun : MonoBehaviour {
 			isrenew=false;
 			trans.position=new Vector2(3.038167f,UnityEngine.Random.Range(0.3184555f,2.933313f));
 			speed=UnityEngine.Random.Range(0.1f,0.5f);
-			int sss=UnityEngine.Random.Range(-1,1);
-			if(sss==0){
-				sss=1;
+			int flip=UnityEngine.Random.Range(-1,1);
+			if(flip==0){
+				flip=1;
 			}
-			float aaa=UnityEngine.Random.Range(0.4f,1.5f);
-			trans.localScale=new Vector3(aaa*sss,aaa,1);
+			float size=UnityEngine.Random.Range(0.4f,1.5f);
+			trans.localScale=new Vector3(size*flip,size,1);
 		}
 	}
 }
